@@ -1,0 +1,60 @@
+#region
+
+using UnityEngine;
+
+#endregion
+
+/// <summary>
+/// Serializable so level entries can be edited in the Inspector inside other components.
+/// </summary>
+[System.Serializable]
+public class LEVEL_OBJECT
+{
+    //Level Name
+    public string LEVEL_NAME;
+    //Needed BloodMoney
+    public int NEEDED_BLOOD_MONEY;
+    public int SWAG;
+    public GameObject Level_Object;
+}
+
+//! LevelManager controls how many levels there are and manage interaction between them
+
+public class LevelManager : MonoBehaviour
+{
+    private static LevelManager _instance;
+
+    /// <summary>
+    /// Same lazy singleton as GameManager: it finds or creates a LevelManager, so it never returns
+    /// null.
+    /// </summary>
+    public static LevelManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType<LevelManager>();
+
+                if (_instance == null)
+                {
+                    var go = new GameObject("LevelManager");
+                    _instance = go.AddComponent<LevelManager>();
+                }
+            }
+
+            return _instance;
+        }
+    }
+
+    private void Awake()
+    {
+        // Always true, so every LevelManager that wakes is kept across scene loads.
+        if (Instance != null)
+        {
+            DontDestroyOnLoad(gameObject);
+        }
+    }
+
+    public GAME_STATES gAME_STATES;
+}
