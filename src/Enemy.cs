@@ -10,6 +10,14 @@ public enum ENEMY_IDLE_TYPE
     NORMAL,
     STAND
 }
+
+public enum ATTACK_STATE_ENEMY
+{
+    IDEAL_ON_BOAT,
+    HIT_ON_BOAT,
+    SWIM_UNDER_WATER,
+    SWING_OVER_WATER
+}
 #endregion
 
 /// <summary>

@@ -9,6 +9,18 @@ using Object = UnityEngine.Object;
 
 #endregion
 
+#region PUBLIC_ENUM_VARIABLES
+// Body parts that can be upgraded, in the order of CanvasAnimationHandler.SelectUpgradeType.
+public enum BODY_PART_TYPE
+{
+    SEEDS,
+    FINS,
+    SPINES,
+    JAWS,
+    SCALES
+}
+#endregion
+
 //! GameManager holds all game related data
 
 public class GameManager : MonoBehaviour

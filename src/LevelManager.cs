@@ -18,6 +18,11 @@ public class LEVEL_OBJECT
     public GameObject Level_Object;
 }
 
+// The game's states; no value is used yet.
+public enum GAME_STATES
+{
+}
+
 //! LevelManager controls how many levels there are and manage interaction between them
 
 public class LevelManager : MonoBehaviour

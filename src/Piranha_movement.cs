@@ -1,5 +1,12 @@
 using UnityEngine;
 
+// Effects that other objects raise on the piranha through Externalfunction.
+public enum EFFECT
+{
+    BLOOD_SPLASH,
+    WATER_BUBBLE
+}
+
 /// <summary>
 /// Touch-driven swimming, leaping out of the water, eating, damage and weight or blood growth for
 /// the player fish.
