@@ -1,0 +1,24 @@
+using UnityEngine;
+using Xunit;
+
+// The stand-in engine's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts with no objects, no saved data, the clock at 0 and repeatable random numbers.
+/// </summary>
+public abstract class EngineTest
+{
+    protected EngineTest()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        Random.InitState(1);
+    }
+
+    protected static void Run(float seconds)
+    {
+        for (float t = 0; t < seconds - 0.01f; t += 0.1f)
+            Engine.Frame(0.1f);
+    }
+}
