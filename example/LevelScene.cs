@@ -109,7 +109,7 @@ public class LevelScene
     /// <summary>
     /// A boat with its base, propeller, splash and one crew member on each of two seats.
     /// </summary>
-    private static GameObject BoatPrefab(GameObject prefabs)
+    public static GameObject BoatPrefab(GameObject prefabs)
     {
         GameObject boatObject = Node("Boat", prefabs, CONSTANTS.BOAT);
         boatObject.AddComponent<SpriteRenderer>();
@@ -137,7 +137,7 @@ public class LevelScene
         return boatObject;
     }
 
-    private static void Crew(GameObject seat)
+    public static void Crew(GameObject seat)
     {
         GameObject crew = Node("Pirate", seat, CONSTANTS.ENEMY);
         crew.AddComponent<Rigidbody2D>();
@@ -200,7 +200,7 @@ public class LevelScene
     /// <summary>
     /// A pooled effect prefab: a sprite with the script that moves and recycles it.
     /// </summary>
-    private static GameObject Effect<T>(GameObject prefabs, string name) where T : Component
+    public static GameObject Effect<T>(GameObject prefabs, string name) where T : Component
     {
         GameObject effect = Node(name, prefabs);
         effect.AddComponent<SpriteRenderer>();

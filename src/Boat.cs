@@ -152,7 +152,7 @@ public class Boat : MonoBehaviour
     }
     public void ChanngeBodyAnim(ATTACK_STATE_ENEMY aTTACK_STATE_ENEMY)
     {
-        for (int i=0;i<Enemies.Capacity;i++)
+        for (int i=0;i<Enemies.Count;i++)
         {
             // Riders are unparented so they stay behind instead of moving with the boat.
             Enemies[i].transform.SetParent(null);

@@ -21,4 +21,22 @@ public abstract class EngineTest
         for (float t = 0; t < seconds - 0.01f; t += 0.1f)
             Engine.Frame(0.1f);
     }
+
+    /// <summary>
+    /// A collider with the tag that the scripts' contact handlers switch on.
+    /// </summary>
+    protected static Collider2D Tagged(string tag)
+    {
+        GameObject go = new GameObject(tag);
+        go.tag = tag;
+        return go.AddComponent<BoxCollider2D>();
+    }
+
+    /// <summary>
+    /// Delivers a trigger contact as physics would.
+    /// </summary>
+    protected static void Enter(Component receiver, Collider2D other)
+    {
+        receiver.gameObject.SendMessage("OnTriggerEnter2D", other);
+    }
 }
