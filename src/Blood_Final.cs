@@ -23,12 +23,12 @@ public class Blood_Final : MonoBehaviour {
 
     public void GoToAnotherScene()
     {
+        StartCoroutine("ShowMenu");
     }
 
     IEnumerator ShowMenu()
     {
         yield return new WaitForSeconds(1);
-        // An empty scene name loads no valid scene.
-        Application.LoadLevel("");
+        Application.LoadLevel("D_MainUiPage");
     }
 }
