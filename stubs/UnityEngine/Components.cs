@@ -81,8 +81,7 @@ namespace UnityEngine
     public enum RigidbodyType2D
     {
         Dynamic = 0,
-        Kinematic = 1,
-        Static = 2
+        Kinematic = 1
     }
 
     public class Rigidbody2D : Component

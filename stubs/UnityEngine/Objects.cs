@@ -65,7 +65,7 @@ namespace UnityEngine
 
         public static void DestroyImmediate(Object obj)
         {
-            Engine.Destroy(obj as GameObject ?? ((Component)obj).gameObject);
+            Engine.Destroy((GameObject)obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -95,10 +95,6 @@ namespace UnityEngine
         private bool m_Active = true;
 
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
