@@ -23,6 +23,25 @@ public abstract class EngineTest
     }
 
     /// <summary>
+    /// What the action wrote to the console (Debug.Log, print).
+    /// </summary>
+    protected static string Log(System.Action action)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    /// <summary>
     /// A collider with the tag that the scripts' contact handlers switch on.
     /// </summary>
     protected static Collider2D Tagged(string tag)

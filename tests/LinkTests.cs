@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Anima2D;
 using UnityEngine;
 using Xunit;
@@ -9,12 +7,8 @@ public class LinkTests : EngineTest
     [Fact]
     public void GoToUrl_opens_the_address()
     {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        new GameObject("Link").AddComponent<GoToUrl>().OpenURL("https://example.org/piranha");
-        Console.SetOut(console);
-        Assert.Contains("OpenURL: https://example.org/piranha", log.ToString());
+        GoToUrl link = new GameObject("Link").AddComponent<GoToUrl>();
+        Assert.Contains("OpenURL: https://example.org/piranha", Log(() => link.OpenURL("https://example.org/piranha")));
     }
 
     [Fact]

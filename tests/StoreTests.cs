@@ -1,26 +1,9 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class StoreTests : EngineTest
 {
-    private static string Log(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     [Fact]
     public void Main_Admob_requests_and_shows_an_interstitial_and_reports_its_state()
     {
