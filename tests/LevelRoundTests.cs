@@ -22,7 +22,16 @@ public class LevelRoundTests : EngineTest
     [Fact]
     public void The_example_round_eats_crew_and_ends_with_the_ad_and_the_menu()
     {
-        Program.PlayRound(TextWriter.Null);
+        GameObject menu = null;
+        string log = Log(() =>
+        {
+            Program.PlayRound(TextWriter.Null);
+            menu = new GameObject("Menu");
+            Run(1);
+        });
+
+        Assert.True(menu != null);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "SHOW ADMOB"));
 
         Assert.Equal("D_MainUiPage", SceneManager.GetActiveScene().name);
         Assert.Equal(2, GameManager.Instance.IS_ADS_PLAYING);

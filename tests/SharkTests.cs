@@ -61,9 +61,11 @@ public class SharkTests : EngineTest
         Assert.Equal(new Vector3(-10, -5, 0), shark.transform.position);
         Assert.Equal(-1, shark.transform.localScale.x);
         Assert.Same(spawners[1], shark.GetComponent<shark_movement>().spawnShark);
+        Engine.Frame(0.1f);
+        Assert.Equal(new Vector3(-14, -5, 0), shark.GetComponent<shark_movement>().wayPointList[0].position);
 
-        Run(1);
-        Assert.Equal(new Vector3(-6, -5, 0), shark.transform.position);
+        Run(0.9f);
+        Assert.Equal(new Vector3(-14, -5, 0), shark.transform.position);
         Run(1);
         Assert.False(shark.gameObject.activeSelf);
         Assert.Equal("SharkLeft", shark.name);

@@ -11,11 +11,15 @@ public class TankTests : EngineTest
         Tank tank = LevelScene.Node("Tank", null).AddComponent<Tank>();
         tank.ball = bulletPrefab;
         tank.BulletSpawnParent = LevelScene.Node("Muzzle", tank.gameObject);
+        tank.BulletSpawnParent.transform.localPosition = new Vector3(0, 1, 0);
         tank.gameObject.SetActive(true);
 
         Input.SetAxis("Horizontal", 1);
         Run(1);
         Assert.Equal(330, tank.transform.rotation.eulerAngles.z, 2);
+        Vector3 muzzle = tank.BulletSpawnParent.transform.position - tank.transform.position;
+        Assert.Equal(0.5f, muzzle.x, 3);
+        Assert.Equal(0.866f, muzzle.y, 3);
         Input.SetAxis("Horizontal", 0);
         Input.SetAxis("Vertical", 1);
         Vector3 start = tank.transform.position;

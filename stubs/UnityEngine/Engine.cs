@@ -131,7 +131,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Brings every behaviour under root in line with its object's active state: Awake on the
-        /// first activation, OnEnable on each enable, and coroutines stopped on deactivation.
+        /// first activation, OnEnable on each enable, and coroutines stopped on deactivation or Destroy.
         /// </summary>
         internal static void Refresh(GameObject root)
         {
@@ -140,7 +140,7 @@ namespace UnityEngine
                 foreach (Component component in part.components.ToArray())
                 {
                     MonoBehaviour behaviour = component as MonoBehaviour;
-                    if (behaviour == null)
+                    if (ReferenceEquals(behaviour, null))
                         continue;
                     bool active = part.activeInHierarchy;
                     if (active && !behaviour.awoken)

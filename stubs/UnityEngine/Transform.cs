@@ -1,5 +1,6 @@
-// Stand-in for Unity's Transform. Children follow their parent's position by translation and its
-// rotation by composition; a parent's scale does not carry to its children.
+// Stand-in for Unity's Transform. A child's world position is its parent's position plus the parent's
+// rotation applied to its localPosition scaled by the parent's scale, down the chain; rotations compose,
+// and SetParent keeps the world position, rotation and scale unless told otherwise.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -46,8 +47,34 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return m_Parent == null ? localPosition : m_Parent.position + localPosition; }
-            set { localPosition = m_Parent == null ? value : value - m_Parent.position; }
+            get { return m_Parent == null ? localPosition : m_Parent.TransformPoint(localPosition); }
+            set { localPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+        }
+
+        private Vector3 TransformPoint(Vector3 point)
+        {
+            Vector3 local = localPosition + localRotation * new Vector3(point.x * localScale.x, point.y * localScale.y, point.z * localScale.z);
+            return m_Parent == null ? local : m_Parent.TransformPoint(local);
+        }
+
+        /// <summary>
+        /// The way back from TransformPoint; along a zero scale component the point is put at 0.
+        /// </summary>
+        private Vector3 InverseTransformPoint(Vector3 point)
+        {
+            Vector3 local = Quaternion.Inverse(localRotation) * ((m_Parent == null ? point : m_Parent.InverseTransformPoint(point)) - localPosition);
+            return new Vector3(Unscale(local.x, localScale.x), Unscale(local.y, localScale.y), Unscale(local.z, localScale.z));
+        }
+
+        private static float Unscale(float value, float scale)
+        {
+            return scale == 0 ? 0 : value / scale;
+        }
+
+        private Vector3 WorldScale()
+        {
+            Vector3 parentScale = m_Parent == null ? Vector3.one : m_Parent.WorldScale();
+            return new Vector3(parentScale.x * localScale.x, parentScale.y * localScale.y, parentScale.z * localScale.z);
         }
 
         public Quaternion rotation
@@ -76,6 +103,7 @@ namespace UnityEngine
         {
             Vector3 worldPosition = position;
             Quaternion worldRotation = rotation;
+            Vector3 worldScale = WorldScale();
             if (m_Parent != null)
                 m_Parent.children.Remove(this);
             m_Parent = parent;
@@ -85,6 +113,8 @@ namespace UnityEngine
             {
                 position = worldPosition;
                 rotation = worldRotation;
+                Vector3 parentScale = parent == null ? Vector3.one : parent.WorldScale();
+                localScale = new Vector3(Unscale(worldScale.x, parentScale.x), Unscale(worldScale.y, parentScale.y), Unscale(worldScale.z, parentScale.z));
             }
             Engine.Refresh(gameObject);
         }
