@@ -496,9 +496,7 @@ public class GameManager : MonoBehaviour
     {
         get
         {
-            // The default 1000000000.0f is exact as a float. At that size neighbouring floats are
-            // 64 apart, so adding or subtracting less than 32 leaves the stored value unchanged.
-            bLOOD_MONEY = SaveData.getfloatValue("BLOOD_MONEY", 1000000000.0f);
+            bLOOD_MONEY = SaveData.getfloatValue("BLOOD_MONEY", 0.0f);
             return bLOOD_MONEY;
         }
         set

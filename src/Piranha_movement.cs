@@ -240,8 +240,7 @@ public class Piranha_movement : MonoBehaviour
         GameManager.Instance.Blood_Count = GameManager.Instance.Blood_Count + 1;
         //increased when pitana eats pirates
         GameManager.Instance.WEIGHT = GameManager.Instance.WEIGHT + (0.1f);
-        // With a JAWS value outside 0 to 3 it stays 0; Blood_Count is at least 1 after the
-        // increment, so no money is awarded.
+        // With a JAWS value outside 0 to 3 it stays 0, so every bite pays.
         int JAWS_bloodcount = 0;
 
         // Higher jaws need fewer bites per 0.1 of blood money: level 0 takes 8 bites, level 3
@@ -265,9 +264,9 @@ public class Piranha_movement : MonoBehaviour
                 break;
         }
 
-        // The test is exact equality, so the counter must reset here each time it reaches the
-        // target.
-        if (GameManager.Instance.Blood_Count == JAWS_bloodcount)
+        // Reaching or passing the target pays, as after a jaws upgrade lowers it, and the count
+        // starts again.
+        if (GameManager.Instance.Blood_Count >= JAWS_bloodcount)
         {
             GameManager.Instance.BLOOD_MONEY = GameManager.Instance.BLOOD_MONEY + 0.1f;
             Debug.Log("GameManager.Instance.BLOOD_MONEY" + GameManager.Instance.BLOOD_MONEY);

@@ -180,10 +180,11 @@ public class LevelRoundTests : EngineTest
             scene.Piranha_movement.IncreaseBlood();
             Assert.Equal(5.1f, GameManager.Instance.BLOOD_MONEY, 4);
         }
-        GameManager.Instance.JAWS = 4;
-        for (int bite = 0; bite < 10; bite++)
-            scene.Piranha_movement.IncreaseBlood();
-        Assert.Equal(5.1f, GameManager.Instance.BLOOD_MONEY, 4);
+        GameManager.Instance.JAWS = 2;
+        GameManager.Instance.Blood_Count = 5;
+        scene.Piranha_movement.IncreaseBlood();
+        Assert.Equal(5.2f, GameManager.Instance.BLOOD_MONEY, 4);
+        Assert.Equal(0, GameManager.Instance.Blood_Count);
     }
 
     [Fact]

@@ -7,7 +7,7 @@ public class SaveTests : EngineTest
     public void Progress_is_saved_under_its_keys_with_its_defaults_and_the_managers_outlive_scene_loads()
     {
         GameManager manager = GameManager.Instance;
-        Assert.Equal(1000000000f, manager.BLOOD_MONEY);
+        Assert.Equal(0, manager.BLOOD_MONEY);
         Assert.Equal(5, manager.WEIGHT);
         Assert.Equal(1, manager.OBJECTIVE_LEVEL);
         Assert.Equal(999999999, manager.MEAT_MONEY);

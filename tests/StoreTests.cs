@@ -37,7 +37,6 @@ public class StoreTests : EngineTest
     [Fact]
     public void Completed_purchases_add_their_blood_packs_and_a_failed_one_shows_its_panel_for_2_seconds()
     {
-        GameManager.Instance.BLOOD_MONEY = 0;
         GameObject store = LevelScene.Node("Store", null);
         In_App_Purchase purchase = store.AddComponent<In_App_Purchase>();
         purchase.On_Purchase_Failed = LevelScene.Hidden("Failed", store);
