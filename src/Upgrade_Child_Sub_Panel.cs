@@ -66,12 +66,13 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
         AnimationStarted();
     }
     /// <summary>
-    /// SEEDS leaves the labels alone; countIncrease and countDecrease keep them current.
+    /// SEEDS shows the seed price Moneycount, as countIncrease and countDecrease do.
     /// </summary>
     public void getSetGo() {
         switch (GameManager.Instance.bODY_PART_TYPE)
           {
             case BODY_PART_TYPE.SEEDS:
+                money_count.text = string.Empty + Moneycount;
                 break;
             case BODY_PART_TYPE.FINS:
                 GetPropertyFINS();
@@ -469,18 +470,18 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
     }
 
     /// <summary>
-    /// Charges the money field and adds the swag field as they currently stand. SEEDS is set to
-    /// Numcount, not added to, and the same count is spawned.
+    /// Charges the seed price Moneycount and adds the swag field as they currently stand. Numcount
+    /// is added to SEEDS, and the same count is spawned.
     /// </summary>
     public IEnumerator BuySeed() {
-        if (GameManager.Instance.BLOOD_MONEY > money)
+        if (GameManager.Instance.BLOOD_MONEY > Moneycount)
         {
             canvasAnimationHandler.playBubbleEffect();
             yield return new WaitForSeconds(BubbleTime);
 
-            GameManager.Instance.BLOOD_MONEY = GameManager.Instance.BLOOD_MONEY - money;
+            GameManager.Instance.BLOOD_MONEY = GameManager.Instance.BLOOD_MONEY - Moneycount;
             GameManager.Instance.SWAG = GameManager.Instance.SWAG + swag;
-            GameManager.Instance.SEEDS = Numcount ;
+            GameManager.Instance.SEEDS = GameManager.Instance.SEEDS + Numcount ;
             seedSpawn.SpwanObjectNumber(Numcount);
         }
         else

@@ -128,15 +128,25 @@ public class MenuTests : EngineTest
         Assert.Equal("tail1(Clone)", MenuScene.Shown(menu.Fish.Tail));
         Assert.Equal("upper_fin1(Clone)", MenuScene.Shown(menu.Fish.upper_fin));
         Assert.Equal("6", menu.Upgrade.money_count.text);
+    }
 
+    [Fact]
+    public void Seed_piranhas_are_bought_at_the_shown_price_and_added_to_the_saved_army()
+    {
+        GameManager.Instance.SEEDS = 2;
+        GameManager.Instance.BLOOD_MONEY = 10;
+        MenuScene menu = MenuScene.Build();
+        menu.Open(4);
         menu.Open(0);
+        Assert.Equal("1.5", menu.Upgrade.money_count.text);
         menu.Upgrade.countIncrease();
         menu.Upgrade.countIncrease();
+        Assert.Equal("4.5", menu.Upgrade.money_count.text);
         menu.Upgrade.buyBodyPart();
         Run(3.5f);
-        Assert.Equal(3, GameManager.Instance.SEEDS);
-        Assert.Equal(3, Spawned.All.Count);
-        Assert.True(GameManager.Instance.BLOOD_MONEY < 7);
+        Assert.Equal(5.5f, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(5, GameManager.Instance.SEEDS);
+        Assert.Equal(5, Spawned.All.Count);
     }
 
     [Fact]
