@@ -30,7 +30,7 @@ public class CanvasAnimationHandler : MonoBehaviour {
 	}
     /// <summary>
     /// panelNo becomes "ui_state". Only 0 and 1 also move the piranha and hand, and 2 refreshes the
-    /// upgrade sub-panel. Values 4 and outside 0..7 change nothing.
+    /// upgrade sub-panel. Values outside 0..7 change nothing.
     /// </summary>
     public void PlayUIAnimaion(int panelNo)
     {
@@ -54,6 +54,7 @@ public class CanvasAnimationHandler : MonoBehaviour {
                 canvas_animator.SetInteger("ui_state", 3);
                 break;
             case 4:
+                canvas_animator.SetInteger("ui_state", 4);
                 break;
             case 5:
                 canvas_animator.SetInteger("ui_state", 5);

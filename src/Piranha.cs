@@ -22,13 +22,11 @@ public class Piranha : MonoBehaviour
     }
 
     /// <summary>
-    /// Both renderers take DOWN_FIN_SPRITES, and updateSpine and updateFine run after this and
-    /// overwrite both.
+    /// The body takes the SCALES level's sprite.
     /// </summary>
     public void updateScale(int x)
     {
-        pLAYER_BODY_PART.DOWN_FIN_RENDERER.sprite = pLAYER_BODY_PART.DOWN_FIN_SPRITES[x];
-        pLAYER_BODY_PART.UPPER_FINE_RENDERER.sprite = pLAYER_BODY_PART.DOWN_FIN_SPRITES[x];
+        pLAYER_BODY_PART.BODY_RENDERER.sprite = pLAYER_BODY_PART.BODY_SPRITES[x];
     }
 
     /// <summary>

@@ -43,8 +43,8 @@ public class MenuTests : EngineTest
         menu.Canvas.NoAdsClicked();
         Assert.Equal(0, menu.Ui.GetInteger("ui_state"));
         menu.Canvas.PlayUIAnimaion(3);
-        menu.Canvas.PlayUIAnimaion(4);
-        Assert.Equal(3, menu.Ui.GetInteger("ui_state"));
+        menu.Canvas.PlayUIAnimaion(CONSTANTS.GOAL_PANEL);
+        Assert.Equal(4, menu.Ui.GetInteger("ui_state"));
 
         BODY_PART_TYPE[] parts = { BODY_PART_TYPE.SEEDS, BODY_PART_TYPE.FINS, BODY_PART_TYPE.SPINES, BODY_PART_TYPE.JAWS, BODY_PART_TYPE.SCALES };
         for (int i = 0; i < parts.Length; i++)
@@ -217,19 +217,23 @@ public class MenuTests : EngineTest
         GameManager.Instance.JAWS = 1;
         GameManager.Instance.SPINES = 2;
         GameManager.Instance.FINS = 3;
+        GameManager.Instance.SCALES = 1;
         GameObject fish = LevelScene.Node("Piranha", null);
         Piranha piranha = fish.AddComponent<Piranha>();
         PLAYER_BODY_PART parts = piranha.pLAYER_BODY_PART;
+        parts.BODY_SPRITES = LevelScene.Sprites("body", 4);
         parts.DOWN_FIN_SPRITES = LevelScene.Sprites("down_fin", 4);
         parts.UPPER_FINE_SPRITES = LevelScene.Sprites("upper_fin", 4);
         parts.DOWN_TEETH_SPRITES = LevelScene.Sprites("down_teeth", 4);
         parts.UPPER_TEETH_SPRITES = LevelScene.Sprites("upper_teeth", 4);
+        parts.BODY_RENDERER = LevelScene.Part<SpriteRenderer>(fish, "body");
         parts.DOWN_FIN_RENDERER = LevelScene.Part<SpriteRenderer>(fish, "down_fin");
         parts.UPPER_FINE_RENDERER = LevelScene.Part<SpriteRenderer>(fish, "upper_fin");
         parts.DOWN_TEETH_RENDERER = LevelScene.Part<SpriteRenderer>(fish, "down_teeth");
         parts.UPPER_TEETH_RENDERER = LevelScene.Part<SpriteRenderer>(fish, "upper_teeth");
         fish.SetActive(true);
         Engine.Frame(0.1f);
+        Assert.Equal("body1", parts.BODY_RENDERER.sprite.name);
         Assert.Equal("down_teeth1", parts.DOWN_TEETH_RENDERER.sprite.name);
         Assert.Equal("upper_teeth1", parts.UPPER_TEETH_RENDERER.sprite.name);
         Assert.Equal("upper_fin2", parts.UPPER_FINE_RENDERER.sprite.name);
