@@ -131,7 +131,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Brings every behaviour under root in line with its object's active state: Awake on the
-        /// first activation, OnEnable on each enable, and coroutines stopped on deactivation or Destroy.
+        /// first activation, OnEnable on each enable, and coroutines stopped on deactivation or
+        /// Destroy.
         /// </summary>
         internal static void Refresh(GameObject root)
         {

@@ -53,7 +53,7 @@ namespace UnityEngine
 
         private Vector3 TransformPoint(Vector3 point)
         {
-            Vector3 local = localPosition + localRotation * new Vector3(point.x * localScale.x, point.y * localScale.y, point.z * localScale.z);
+            Vector3 local = localPosition + localRotation * Vector3.Scale(point, localScale);
             return m_Parent == null ? local : m_Parent.TransformPoint(local);
         }
 
@@ -63,18 +63,18 @@ namespace UnityEngine
         private Vector3 InverseTransformPoint(Vector3 point)
         {
             Vector3 local = Quaternion.Inverse(localRotation) * ((m_Parent == null ? point : m_Parent.InverseTransformPoint(point)) - localPosition);
-            return new Vector3(Unscale(local.x, localScale.x), Unscale(local.y, localScale.y), Unscale(local.z, localScale.z));
+            return Unscale(local, localScale);
         }
 
-        private static float Unscale(float value, float scale)
+        private static Vector3 Unscale(Vector3 value, Vector3 scale)
         {
-            return scale == 0 ? 0 : value / scale;
+            return new Vector3(scale.x == 0 ? 0 : value.x / scale.x, scale.y == 0 ? 0 : value.y / scale.y, scale.z == 0 ? 0 : value.z / scale.z);
         }
 
         private Vector3 WorldScale()
         {
             Vector3 parentScale = m_Parent == null ? Vector3.one : m_Parent.WorldScale();
-            return new Vector3(parentScale.x * localScale.x, parentScale.y * localScale.y, parentScale.z * localScale.z);
+            return Vector3.Scale(parentScale, localScale);
         }
 
         public Quaternion rotation
@@ -114,7 +114,7 @@ namespace UnityEngine
                 position = worldPosition;
                 rotation = worldRotation;
                 Vector3 parentScale = parent == null ? Vector3.one : parent.WorldScale();
-                localScale = new Vector3(Unscale(worldScale.x, parentScale.x), Unscale(worldScale.y, parentScale.y), Unscale(worldScale.z, parentScale.z));
+                localScale = Unscale(worldScale, parentScale);
             }
             Engine.Refresh(gameObject);
         }
