@@ -24,8 +24,8 @@ public class Bullet : MonoBehaviour
         gameObject.name = name = name.Replace("(Clone)", string.Empty);
     }
 
-    // Use this for initialization
-    private void Start()
+    // Runs on every spawn from the pool, so each flight gets its timed recycle.
+    private void OnEnable()
     {
         StartCoroutine("GoTodestroy");
     }

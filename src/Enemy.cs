@@ -102,9 +102,8 @@ public class Enemy : MonoBehaviour
             case ENEMY_IDLE_TYPE.ACTION:
                 animator.SetInteger("Action", 1);
                 animator.SetBool("ActionCheck", true);
-                // Random.RandomRange with int arguments excludes the upper bound, so (0, 1) always
-                // returns 0 and only fencesprite[0] is used.
-                fence.sprite = fencesprite[Random.RandomRange(0, 1)];
+                // Any of the fence sprites, picked at random.
+                fence.sprite = fencesprite[Random.RandomRange(0, fencesprite.Length)];
                 break;
 
             case ENEMY_IDLE_TYPE.NORMAL:

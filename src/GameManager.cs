@@ -156,11 +156,15 @@ public class GameManager : MonoBehaviour
 
     private void Awake()
     {
-        // Reading Instance assigns _instance when none is set, and the getter never yields null,
-        // so this branch always runs and the object survives scene loads.
-        if (Instance != null)
+        // The first GameManager survives scene loads; a later one, as when its scene loads again,
+        // is removed.
+        if (Instance == this)
         {
             DontDestroyOnLoad(gameObject);
+        }
+        else
+        {
+            DestroyImmediate(gameObject);
         }
     }
 

@@ -57,8 +57,8 @@ public class Game_UI_Panel : MonoBehaviour
     }
 
     /// <summary>
-    /// Called every frame once the timer starts; hours, minutes and seconds are worked out but not
-    /// shown.
+    /// Called every frame from the timer's start until TimeForWait has passed; hours, minutes and
+    /// seconds are worked out but not shown.
     /// </summary>
     public void TimerStarted()
     {
@@ -70,12 +70,13 @@ public class Game_UI_Panel : MonoBehaviour
         string seconds = (t % 60).ToString("f2");
 
         timerText.text = string.Empty;
-        // t % 60 wraps each minute; with TimeForWait 5, from 5 s on each frame starts another 15 s
-        // wait, so several coroutines can end up showing the ad and loading the menu.
+        // Once past TimeForWait the timer stops, so only one 15 s wait shows the ad and loads the
+        // menu.
         if (t % 60 > TimeForWait)
         {
 			timerobj.SetActive(true);
             StartCoroutine("ShowTheLoadLevel");
+            isBool = false;
         }
     }
 

@@ -54,10 +54,14 @@ public class LevelManager : MonoBehaviour
 
     private void Awake()
     {
-        // Always true, so every LevelManager that wakes is kept across scene loads.
-        if (Instance != null)
+        // Only the first LevelManager is kept across scene loads; a later one is removed.
+        if (Instance == this)
         {
             DontDestroyOnLoad(gameObject);
+        }
+        else
+        {
+            DestroyImmediate(gameObject);
         }
     }
 

@@ -14,9 +14,8 @@ public class Rotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Degrees grows without bound each frame and is then scaled by deltaTime, so rotation
-        // speed depends on frame rate.
-        degrees += 30.0f;
-        transform.rotation = Quaternion.Euler(Vector3.forward * degrees * Time.deltaTime * speed);
+        // Turns 30 * speed degrees a second, whatever the frame time.
+        degrees += 30.0f * speed * Time.deltaTime;
+        transform.rotation = Quaternion.Euler(Vector3.forward * degrees);
     }
 }

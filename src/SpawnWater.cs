@@ -51,7 +51,7 @@ public class SpawnWater : MonoBehaviour {
         // follow parentWave.
         spawnedWave.transform.SetParent(parentWave.transform);
 
-        spawnedWave.transform.localPosition = new Vector3(parentWave.transform.localPosition.x + i, parentWave.transform.localPosition.y, 0);
+        spawnedWave.transform.localPosition = new Vector3(i, 0, 0);
         spawnedWave.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
         spawnedWave.transform.SetParent(null);
     }

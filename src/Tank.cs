@@ -46,12 +46,13 @@ public class Tank : MonoBehaviour
         }
         else if (speed > 0)
         {
-            // With no vertical input, brake pulls speed back toward zero from either direction.
-            speed = speed - brake * Time.deltaTime;
+            // With no vertical input, brake pulls speed back toward zero from either direction and
+            // stops there.
+            speed = Mathf.Clamp(speed - brake * Time.deltaTime, 0, maxSpeed);
         }
         else
         {
-            speed = speed + brake * Time.deltaTime;
+            speed = Mathf.Clamp(speed + brake * Time.deltaTime, -maxSpeed, 0);
         }
 
         speed = Mathf.Clamp(speed, -maxSpeed, maxSpeed);
@@ -74,7 +75,7 @@ public class Tank : MonoBehaviour
         // The bullet is parented only to take its pose from the spawn point. SetParent(null) below
         // keeps that world pose and frees it so it stops following the tank.
         spawnedBullet.transform.SetParent(BulletSpawnParent.transform);
-        spawnedBullet.transform.localPosition = new Vector3(BulletSpawnParent.transform.localPosition.x, BulletSpawnParent.transform.localPosition.y, 0);
+        spawnedBullet.transform.localPosition = new Vector3(0, 0, 0);
         spawnedBullet.transform.localRotation = Quaternion.Euler(0, 0, 0);
         spawnedBullet.transform.SetParent(null);
     }

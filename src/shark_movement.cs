@@ -24,6 +24,7 @@ public class shark_movement : MonoBehaviour
     {
 
         pirhana = GameObject.FindGameObjectWithTag("PIRANHA");
+        point = new GameObject("point");
     }
 
     private void OnEnable()
@@ -84,8 +85,7 @@ public class shark_movement : MonoBehaviour
         }
     }
     /// <summary>
-    /// Reads the piranha's current position into point, which must be assigned before this is
-    /// called.
+    /// Moves point, made in Awake, to the piranha's current position and heads for it.
     /// </summary>
     public void getLastPos()
     {

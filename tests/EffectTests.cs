@@ -84,9 +84,10 @@ public class EffectTests : EngineTest
         SpawnWater water = LevelScene.Node("SpawnWater", null).AddComponent<SpawnWater>();
         water.newWave = Prefab<NewWAVE>("Wave");
         water.parentWave = new GameObject("Waves").transform;
+        water.parentWave.localPosition = new Vector3(0, 2, 0);
         water.gameObject.SetActive(true);
         Assert.Equal(5, Spawned.All.Count);
-        Assert.Equal(22.4f, Spawned.All[4].transform.position.x, 3);
+        Assert.Equal(new Vector3(22.4f, 2, 0), Spawned.All[4].transform.position);
         Run(5.1f);
         Assert.Equal(6, Spawned.All.Count);
         Run(2);
@@ -115,11 +116,11 @@ public class EffectTests : EngineTest
         follower.transform.position = new Vector3(-10, 0, 0);
 
         Engine.Frame(0.1f);
-        float angle = rotate.transform.rotation.eulerAngles.z;
+        Assert.Equal(135, rotate.transform.rotation.eulerAngles.z, 2);
         Assert.InRange(point.transform.position.y, 2.1f, 3);
         Assert.Single(manager.bg_algae_Object, a => a.activeSelf);
-        Engine.Frame(0.1f);
-        Assert.NotEqual(angle, rotate.transform.rotation.eulerAngles.z);
+        Engine.Frame(0.2f);
+        Assert.Equal(225, rotate.transform.rotation.eulerAngles.z, 2);
         Run(1);
         Assert.InRange(follower.transform.position.x, -9.5f, -7);
     }

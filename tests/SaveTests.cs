@@ -38,5 +38,9 @@ public class SaveTests : EngineTest
         Assert.True(scenery == null);
         Assert.Same(manager, GameManager.Instance);
         Assert.Same(levels, LevelManager.Instance);
+        GameManager again = new GameObject("GameManager").AddComponent<GameManager>();
+        LevelManager levelsAgain = new GameObject("LevelManager").AddComponent<LevelManager>();
+        Assert.True(again == null && levelsAgain == null);
+        Assert.Same(manager, GameManager.Instance);
     }
 }

@@ -89,10 +89,13 @@ public class SharkTests : EngineTest
     public void Piranha_contact_opens_the_mouth_and_body_hits_wear_the_skin_down()
     {
         GameObject prefabs = LevelScene.Node("Prefabs", null);
-        Shark shark = PoolManager.Instance.Spawn2D(SharkPrefab(prefabs, "Shark")).GetComponent<Shark>();
-        Engine.Frame(0.1f);
-        Assert.False(shark.mouthEnable.enabled);
         Collider2D piranha = Tagged(CONSTANTS.PIRANHA);
+        piranha.transform.position = new Vector3(2, 1, 0);
+        Shark shark = PoolManager.Instance.Spawn2D(SharkPrefab(prefabs, "Shark")).GetComponent<Shark>();
+        shark.GetComponent<shark_movement>().getLastPos();
+        Run(0.6f);
+        Assert.Equal(piranha.transform.position, shark.transform.position);
+        Assert.False(shark.mouthEnable.enabled);
         Enter(shark, piranha);
         Assert.True(shark.mouthEnable.enabled);
         shark.faceSkin.sprite = null;

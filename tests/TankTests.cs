@@ -16,6 +16,7 @@ public class TankTests : EngineTest
 
         Input.SetAxis("Horizontal", 1);
         Run(1);
+        Assert.Equal(Vector3.zero, tank.transform.position);
         Assert.Equal(330, tank.transform.rotation.eulerAngles.z, 2);
         Vector3 muzzle = tank.BulletSpawnParent.transform.position - tank.transform.position;
         Assert.Equal(0.5f, muzzle.x, 3);
@@ -28,6 +29,10 @@ public class TankTests : EngineTest
         Assert.Equal(2.75f, moved.magnitude, 2);
         Assert.Equal(0.577f, moved.x / moved.y, 2);
         Input.SetAxis("Vertical", 0);
+        Run(1.5f);
+        Vector3 stopped = tank.transform.position;
+        Run(1);
+        Assert.Equal(stopped, tank.transform.position);
 
         Input.PressKey(KeyCode.Space);
         Engine.Frame(0.1f);
@@ -35,11 +40,12 @@ public class TankTests : EngineTest
         Assert.True(bullet.transform.parent == null);
         Assert.Equal(330, bullet.transform.rotation.eulerAngles.z, 2);
         Vector3 fired = bullet.transform.position;
+        Assert.Equal(0, (fired - tank.BulletSpawnParent.transform.position).magnitude, 3);
         Engine.Frame(0.1f);
         Vector3 flight = bullet.transform.position - fired;
         Assert.Equal(2, flight.magnitude, 3);
         Assert.Equal(0.577f, flight.x / flight.y, 2);
-        Run(0.9f);
+        Run(0.8f);
         Assert.True(bullet.gameObject.activeSelf);
         Engine.Frame(0.1f);
         Assert.False(bullet.gameObject.activeSelf);
@@ -47,6 +53,10 @@ public class TankTests : EngineTest
         Input.PressKey(KeyCode.Space);
         Engine.Frame(0.1f);
         Assert.True(bullet.gameObject.activeSelf);
+        Run(1);
+        Assert.False(bullet.gameObject.activeSelf);
+        Input.PressKey(KeyCode.Space);
+        Engine.Frame(0.1f);
         Enter(bullet, Tagged(CONSTANTS.ENEMY));
         Assert.False(bullet.gameObject.activeSelf);
     }
