@@ -6,7 +6,8 @@ public class OptionPanel : MonoBehaviour {
     public Image Sound;
 
     /// <summary>
-    /// Indexes 0 to 3 are read from graphicsSprite, so it needs four entries.
+    /// The sound button reads graphicsSprite and the graphics button SoundSprite, indexes 0 to 3,
+    /// so each needs four entries.
     /// </summary>
     public Sprite[] graphicsSprite;
     public Sprite[] SoundSprite;
@@ -26,7 +27,7 @@ public class OptionPanel : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         graphics_i = GameManager.Instance.GRAPHICS_COUNT;
-        sound_i = GameManager.Instance.GRAPHICS_COUNT;
+        sound_i = GameManager.Instance.SOUND_COUNT;
 	}
 
     /// <summary>
@@ -48,7 +49,7 @@ public class OptionPanel : MonoBehaviour {
                 Graphics.sprite = SoundSprite[GameManager.Instance.GRAPHICS_COUNT];
                 break;
             case 3:
-                Graphics.sprite = graphicsSprite[GameManager.Instance.GRAPHICS_COUNT];
+                Graphics.sprite = SoundSprite[GameManager.Instance.GRAPHICS_COUNT];
                 GameManager.Instance.GRAPHICS_COUNT = 0;
                 break;
         }

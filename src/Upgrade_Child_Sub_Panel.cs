@@ -36,8 +36,8 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
     }
     
     /// <summary>
-    /// Seed price shown by the +/- buttons. It starts at 1.5 and moves 1.5 per step. Because it is
-    /// static, it keeps its value across instances and scene loads.
+    /// Seed price shown by the +/- buttons: 1.5 per piranha of Numcount, set again by getSetGo
+    /// each time the seeds are shown.
     /// </summary>
     public static float Moneycount = 1.5f;
     public CanvasAnimationHandler canvasAnimationHandler;
@@ -66,13 +66,16 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
         AnimationStarted();
     }
     /// <summary>
-    /// SEEDS shows the seed price Moneycount, as countIncrease and countDecrease do.
+    /// SEEDS sets and shows the seed price Moneycount and the swag for Numcount piranhas, as
+    /// countIncrease and countDecrease keep them.
     /// </summary>
     public void getSetGo() {
         switch (GameManager.Instance.bODY_PART_TYPE)
           {
             case BODY_PART_TYPE.SEEDS:
+                swag = Numcount; Moneycount = 1.5f * Numcount;
                 money_count.text = string.Empty + Moneycount;
+                swag_txt.text = string.Empty + swag;
                 break;
             case BODY_PART_TYPE.FINS:
                 GetPropertyFINS();
@@ -156,10 +159,11 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
         swag_txt.text = string.Empty + swag;
     }
     /// <summary>
-    /// Each purchase runs as a coroutine started by name. Taps made during its wait start more
-    /// coroutines, and those read the same level, which has not yet been raised.
+    /// Each purchase runs as a coroutine started by name. A tap made during its wait stops the
+    /// purchase in progress, so the level is bought once.
     /// </summary>
     public void buyBodyPart() {
+        StopAllCoroutines();
         switch (GameManager.Instance.bODY_PART_TYPE)
         {
             case BODY_PART_TYPE.SPINES:
@@ -186,7 +190,7 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
     /// <summary>
     /// If funds strictly exceed the level's price, this plays the bubble and waits BubbleTime. It
     /// then charges, adds SWAG, spawns the next spine level and stores it. Funds are checked only
-    /// before the wait. Short funds open panel 7.
+    /// before the wait. Short funds open panel 7. getSetGo refreshes the labels afterwards.
     /// </summary>
     public IEnumerator Buyspine()
     {
@@ -259,10 +263,11 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
                 break;
 
         }
+        getSetGo();
 
     }
     /// <summary>
-    /// Same flow for levels 0..3: prices 3/6/9/12, SWAG 2/4/8/10. getSetGo refreshes the labels
+    /// Same flow for levels 0..3: prices 3/6/9/12, SWAG 2/4/6/8. getSetGo refreshes the labels
     /// afterwards, refused or not.
     /// </summary>
     public IEnumerator BuyJAWS()
@@ -304,7 +309,7 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
                 break;
             case 2:
                 money = 9f;
-                swag = 8;
+                swag = 6;
 
                 if (GameManager.Instance.BLOOD_MONEY > money)
                 {
@@ -322,7 +327,7 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
                 break;
             case 3:
                 money = 12f;
-                swag = 10;
+                swag = 8;
                 if (GameManager.Instance.BLOOD_MONEY > money)
                 {
                     canvasAnimationHandler.playBubbleEffect();
@@ -330,6 +335,7 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
                     piranha_Ui_Handel.SpwanGameObject(BODY_PART_TYPE.JAWS, 4);
                     GameManager.Instance.BLOOD_MONEY = GameManager.Instance.BLOOD_MONEY - money;
                     GameManager.Instance.SWAG = GameManager.Instance.SWAG + swag;
+                    GameManager.Instance.JAWS = GameManager.Instance.JAWS + 1;
                 }
                 else
                 {
@@ -413,6 +419,7 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
                     piranha_Ui_Handel.SpwanGameObject(BODY_PART_TYPE.FINS, 4);
                     GameManager.Instance.BLOOD_MONEY = GameManager.Instance.BLOOD_MONEY - money;
                     GameManager.Instance.SWAG = GameManager.Instance.SWAG + swag;
+                    GameManager.Instance.FINS = GameManager.Instance.FINS + 1;
                 }
                 else
                 {
@@ -423,8 +430,8 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
         getSetGo();
     }
     /// <summary>
-    /// Only levels 0 and 1 are handled, at prices 4 and 8 and SWAG 4 and 8. Any other level only
-    /// refreshes the labels.
+    /// Only levels 0 and 1 are handled, at the shown prices 3 and 6 and SWAG 2 and 4. Any other
+    /// level only refreshes the labels.
     /// </summary>
     public IEnumerator BuyScales()
     {
@@ -433,8 +440,8 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
         switch (GameManager.Instance.SCALES)
         {
             case 0:
-                money = 4f;
-                swag = 4;
+                money = 3f;
+                swag = 2;
 
                 if (GameManager.Instance.BLOOD_MONEY > money)
                 {
@@ -451,13 +458,15 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
                 }
                 break;
             case 1:
-                money = 8f;
-                swag = 8;
+                money = 6f;
+                swag = 4;
                 if (GameManager.Instance.BLOOD_MONEY > money)
                 {
                     canvasAnimationHandler.playBubbleEffect();
+                    yield return new WaitForSeconds(BubbleTime);
                     piranha_Ui_Handel.SpwanGameObject(BODY_PART_TYPE.SCALES, 2);
                     GameManager.Instance.BLOOD_MONEY = GameManager.Instance.BLOOD_MONEY - money;
+                    GameManager.Instance.SCALES = GameManager.Instance.SCALES + 1;
                     GameManager.Instance.SWAG = GameManager.Instance.SWAG + swag;
                 }
                 else
@@ -470,8 +479,8 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
     }
 
     /// <summary>
-    /// Charges the seed price Moneycount and adds the swag field as they currently stand. Numcount
-    /// is added to SEEDS, and the same count is spawned.
+    /// Charges the seed price Moneycount and adds the seed swag, as shown. Numcount is added to
+    /// SEEDS, and the same count is spawned.
     /// </summary>
     public IEnumerator BuySeed() {
         if (GameManager.Instance.BLOOD_MONEY > Moneycount)

@@ -75,11 +75,11 @@ public class MenuTests : EngineTest
         menu.Upgrade.countIncrease();
         Assert.Equal("+ 2  Piranha", menu.Upgrade.lbl_ability.text);
         Assert.Equal("3", menu.Upgrade.money_count.text);
-        Assert.Equal("5", menu.Upgrade.swag_txt.text);
+        Assert.Equal("2", menu.Upgrade.swag_txt.text);
         menu.Upgrade.countDecrease();
         Assert.Equal("1)Piranha", menu.Upgrade.lbl_ability.text);
         Assert.Equal("1.5", menu.Upgrade.money_count.text);
-        Assert.Equal("4", menu.Upgrade.swag_txt.text);
+        Assert.Equal("1", menu.Upgrade.swag_txt.text);
     }
 
     [Fact]
@@ -136,15 +136,18 @@ public class MenuTests : EngineTest
         GameManager.Instance.SEEDS = 2;
         GameManager.Instance.BLOOD_MONEY = 10;
         MenuScene menu = MenuScene.Build();
+        Upgrade_Child_Sub_Panel.Moneycount = 4.5f;
         menu.Open(4);
         menu.Open(0);
         Assert.Equal("1.5", menu.Upgrade.money_count.text);
+        Assert.Equal("1", menu.Upgrade.swag_txt.text);
         menu.Upgrade.countIncrease();
         menu.Upgrade.countIncrease();
         Assert.Equal("4.5", menu.Upgrade.money_count.text);
         menu.Upgrade.buyBodyPart();
         Run(3.5f);
         Assert.Equal(5.5f, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(3, GameManager.Instance.SWAG);
         Assert.Equal(5, GameManager.Instance.SEEDS);
         Assert.Equal(5, Spawned.All.Count);
     }
@@ -164,18 +167,62 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Jaws_upgrades_give_more_swag_than_the_other_parts_at_level_2()
+    public void The_last_jaws_and_fins_levels_are_bought_once()
     {
         MenuScene menu = MenuScene.Build();
-        GameManager.Instance.BLOOD_MONEY = 20;
+        GameManager.Instance.BLOOD_MONEY = 50;
         GameManager.Instance.JAWS = 2;
         menu.Open(3);
         menu.Upgrade.buyBodyPart();
         Run(3.5f);
-        Assert.Equal(11, GameManager.Instance.BLOOD_MONEY);
-        Assert.Equal(8, GameManager.Instance.SWAG);
+        Assert.Equal(41, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(6, GameManager.Instance.SWAG);
         Assert.Equal(3, GameManager.Instance.JAWS);
         Assert.Equal("mouth3", menu.Fish.Mouth.GetComponent<SpriteRenderer>().sprite.name);
+        for (int tap = 0; tap < 2; tap++)
+        {
+            menu.Upgrade.buyBodyPart();
+            Run(3.5f);
+        }
+        Assert.Equal(29, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(4, GameManager.Instance.JAWS);
+
+        GameManager.Instance.FINS = 3;
+        menu.Open(1);
+        for (int tap = 0; tap < 2; tap++)
+        {
+            menu.Upgrade.buyBodyPart();
+            Run(3.5f);
+        }
+        Assert.Equal(17, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(4, GameManager.Instance.FINS);
+    }
+
+    [Fact]
+    public void Scales_cost_what_the_panel_shows_and_a_second_tap_in_the_bubble_buys_them_once()
+    {
+        MenuScene menu = MenuScene.Build();
+        GameManager.Instance.BLOOD_MONEY = 20;
+        menu.Open(4);
+        Assert.Equal("3", menu.Upgrade.money_count.text);
+        Assert.Equal("2", menu.Upgrade.swag_txt.text);
+        menu.Upgrade.buyBodyPart();
+        Run(1);
+        menu.Upgrade.buyBodyPart();
+        Run(3.5f);
+        Assert.Equal(17, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(2, GameManager.Instance.SWAG);
+        Assert.Equal(1, GameManager.Instance.SCALES);
+        Assert.Equal("6", menu.Upgrade.money_count.text);
+
+        menu.Upgrade.buyBodyPart();
+        Run(3.4f);
+        Assert.Equal(17, GameManager.Instance.BLOOD_MONEY);
+        Run(0.1f);
+        Assert.Equal(11, GameManager.Instance.BLOOD_MONEY);
+        Assert.Equal(6, GameManager.Instance.SWAG);
+        Assert.Equal(2, GameManager.Instance.SCALES);
+        Assert.Equal("body2", menu.Fish.Body.GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]
@@ -270,7 +317,7 @@ public class MenuTests : EngineTest
         Assert.Equal("sound1", panel.Graphics.sprite.name);
         panel.IncreaseGraphics();
         panel.IncreaseGraphics();
-        Assert.Equal("graphics3", panel.Graphics.sprite.name);
+        Assert.Equal("sound3", panel.Graphics.sprite.name);
         Assert.Equal(0, GameManager.Instance.GRAPHICS_COUNT);
     }
 

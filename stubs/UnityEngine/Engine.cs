@@ -160,12 +160,15 @@ namespace UnityEngine
                         behaviour.onEnableSent = false;
                     }
                     if (!part.activeInHierarchy)
-                    {
-                        foreach (Coroutine coroutine in coroutines)
-                            coroutine.done |= coroutine.owner == behaviour;
-                    }
+                        StopCoroutines(behaviour);
                 }
             }
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            foreach (Coroutine coroutine in coroutines)
+                coroutine.done |= coroutine.owner == owner;
         }
 
         private static IEnumerable<MonoBehaviour> LiveBehaviours()
