@@ -31,7 +31,6 @@ public class MenuScene
     public static MenuScene Build()
     {
         Spawned.All.Clear();
-        Upgrade_Child_Sub_Panel.Moneycount = 1.5f;
         MenuScene menu = new MenuScene();
         GameObject prefabs = LevelScene.Node("Prefabs", null);
         GameObject canvas = LevelScene.Node("Canvas", null);
