@@ -160,7 +160,7 @@ public class Piranha_Ui_Handel : MonoBehaviour
         // DestroyImmediate removes the old child now, so a later GetChild(0) sees the new one and
         // not a child still queued for destruction.
         DestroyImmediate(child);
-        child = Instantiate(ChildToReplace, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        child = Instantiate(ChildToReplace, new Vector3(0, 0, 0), Quaternion.identity);
         child.transform.SetParent(ParentFromReplace.transform);
         child.transform.localPosition = new Vector3(0, 0, 0);
         // Z scale is set to 0, which is harmless for flat 2D sprites.

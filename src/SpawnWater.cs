@@ -18,7 +18,7 @@ public class SpawnWater : MonoBehaviour {
         // Pre-fills the scene. Wave i sits i*startRunTime right of parentWave, so five waves span
         // offsets 0 to 22.4.
         for (int i = 0; i < startSpawnNo; i++) {
-            spawn((float)i*startRunTime);
+            spawn(i*startRunTime);
         }
 	}
     void Start () {
