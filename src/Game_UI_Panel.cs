@@ -57,17 +57,12 @@ public class Game_UI_Panel : MonoBehaviour
     }
 
     /// <summary>
-    /// Called every frame from the timer's start until TimeForWait has passed; hours, minutes and
-    /// seconds are worked out but not shown.
+    /// Called every frame from the timer's start until TimeForWait has passed; the timer text stays
+    /// empty.
     /// </summary>
     public void TimerStarted()
     {
         float t = Time.time - startTime;
-
-        string hours = ((int)t / 3600).ToString();
-        string minutes = ((int)t / 60).ToString();
-
-        string seconds = (t % 60).ToString("f2");
 
         timerText.text = string.Empty;
         // Once past TimeForWait the timer stops, so only one 15 s wait shows the ad and loads the

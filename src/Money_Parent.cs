@@ -36,8 +36,7 @@ public class Money_Parent : MonoBehaviour
     {
         // Integer Range excludes the maximum, so 15 to 29 pickups are spawned.
         Total_Object = UnityEngine.Random.RandomRange(15, 30);
-        GameObject[] coins = new GameObject[Total_Object];
-        for (int i = 0; i < coins.Length; i++)
+        for (int i = 0; i < Total_Object; i++)
         {
             // Offsets are integers in [min, max), so with the defaults of 0 and 5 they run from 0
             // to 4.
@@ -47,11 +46,9 @@ public class Money_Parent : MonoBehaviour
             // Integer Range(1, 2) always returns 1, so every pickup gets scale 1.
             int scaleSize = Random.Range(1, 2);
 
-            GameObject coin;
-
             // Each pickup picks a random prefab; spawn_money must not be empty.
             int spawncount = Random.Range(0, spawn_money.Length);
-            coin = PoolManager.Instance.Spawn2D(spawn_money[spawncount]);
+            GameObject coin = PoolManager.Instance.Spawn2D(spawn_money[spawncount]);
 
             coin.GetComponent<Transform>().position = new Vector3(myPosX + xPos, myPosY + yPos, 0);
             coin.GetComponent<Transform>().localScale = new Vector3(scaleSize, scaleSize, 0);

@@ -92,7 +92,7 @@ public class Piranha_movement : MonoBehaviour
             //store the difference from the touch to the current object position as a Vector3
 
             difference.Normalize();
-            float tempAngle = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
+            float tempAngle;
             transform.rotation = Quaternion.Euler(0f, 0f, 0);
 
             // The fish turns to face whichever side of it the touch point is on.

@@ -35,8 +35,7 @@ public class Propa_Parent : MonoBehaviour
     {
         // Range excludes the maximum, so 3 to 5 pieces are spawned.
         Total_Object = UnityEngine.Random.RandomRange(3, 6);
-        GameObject[] coins = new GameObject[Total_Object];
-        for (int i = 0; i < coins.Length; i++)
+        for (int i = 0; i < Total_Object; i++)
         {
             xPos = Random.Range(xPosMin, xPosMax);
             yPos = Random.Range(yPosMin, yPosMax);

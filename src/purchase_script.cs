@@ -13,12 +13,11 @@ public class purchase_script : MonoBehaviour
         myScrollSnapRect= scrollSnapRect.GetComponent<ScrollSnapRect>();
         // One panel instance is created per entry in purchase, but the entries are not applied to
         // the panels here.
-        GameObject[] pp = new GameObject[purchase.Length];
-        for (int i = 0; i < pp.Length; i++)
+        for (int i = 0; i < purchase.Length; i++)
         {
-            pp[i] = Instantiate(purchase_Panel, Vector3.zero, Quaternion.identity);
+            GameObject panel = Instantiate(purchase_Panel, Vector3.zero, Quaternion.identity);
             // Passing false keeps the prefab's local position and scale under Parentspawn.
-            pp[i].transform.SetParent(Parentspawn.transform, false);
+            panel.transform.SetParent(Parentspawn.transform, false);
            
         }
     }
