@@ -36,35 +36,35 @@ public class CanvasAnimationHandler : MonoBehaviour {
     {
         switch (panelNo)
         {
-            case 0:
+            case CONSTANTS.MAIN_PANEL:
                 piranha_anim.SetBool("isMiddle", false);
                 Hand_anim.SetBool("out", false);
-                canvas_animator.SetInteger("ui_state", 0);
+                canvas_animator.SetInteger("ui_state", CONSTANTS.MAIN_PANEL);
                 break; // MMAin ui panel
-            case 1:
+            case CONSTANTS.UPGRADE_PANEL:
                 piranha_anim.SetBool("isMiddle", true);
                 Hand_anim.SetBool("out", true);
-                canvas_animator.SetInteger("ui_state", 1);
+                canvas_animator.SetInteger("ui_state", CONSTANTS.UPGRADE_PANEL);
                 break;//NEXT ui panel
-            case 2:
-                canvas_animator.SetInteger("ui_state", 2);
+            case CONSTANTS.UPGRADE_CHILD_PANEL:
+                canvas_animator.SetInteger("ui_state", CONSTANTS.UPGRADE_CHILD_PANEL);
                 upgrade_Child_Sub_Panel.AnimationStarted();
                 break;
-            case 3:
-                canvas_animator.SetInteger("ui_state", 3);
+            case CONSTANTS.OPTION_PANEL:
+                canvas_animator.SetInteger("ui_state", CONSTANTS.OPTION_PANEL);
                 break;
-            case 4:
-                canvas_animator.SetInteger("ui_state", 4);
+            case CONSTANTS.GOAL_PANEL:
+                canvas_animator.SetInteger("ui_state", CONSTANTS.GOAL_PANEL);
                 break;
-            case 5:
-                canvas_animator.SetInteger("ui_state", 5);
+            case CONSTANTS.EXTRAS_MAIN_PANEL:
+                canvas_animator.SetInteger("ui_state", CONSTANTS.EXTRAS_MAIN_PANEL);
                 break;
 
-            case 6:
-                canvas_animator.SetInteger("ui_state", 6);
+            case CONSTANTS.EXTRAS_SUB_PANEL:
+                canvas_animator.SetInteger("ui_state", CONSTANTS.EXTRAS_SUB_PANEL);
                 break;
-            case 7:
-                canvas_animator.SetInteger("ui_state", 7);
+            case CONSTANTS.IAP_SUB_PANEL:
+                canvas_animator.SetInteger("ui_state", CONSTANTS.IAP_SUB_PANEL);
                 break;
         }
     }
@@ -72,11 +72,11 @@ public class CanvasAnimationHandler : MonoBehaviour {
     {
         if (ON_CLICK_NO_ADS)
         {
-            PlayUIAnimaion(0);
+            PlayUIAnimaion(CONSTANTS.MAIN_PANEL);
         }
         else
         {
-            PlayUIAnimaion(1);
+            PlayUIAnimaion(CONSTANTS.UPGRADE_PANEL);
         }
     }
     /// <summary>
@@ -84,7 +84,7 @@ public class CanvasAnimationHandler : MonoBehaviour {
     /// </summary>
     public void DoneUpgradeAnimaion(int panelNo)
     {
-        canvas_animator.SetInteger("ui_state", 2);
+        canvas_animator.SetInteger("ui_state", CONSTANTS.UPGRADE_CHILD_PANEL);
     }
     /// <summary>
     /// i is also stored as UPGRADE_TYPE, which Upgrade_Child_Sub_Panel uses as an array index, so
@@ -115,7 +115,7 @@ public class CanvasAnimationHandler : MonoBehaviour {
         piranha_anim.SetBool("bubble_effect", true);
         yield return new WaitForSeconds(bubbleTime);
         piranha_anim.SetBool("bubble_effect", false);
-        PlayUIAnimaion(1);
+        PlayUIAnimaion(CONSTANTS.UPGRADE_PANEL);
 
     }
     public void Go_Out()

@@ -503,7 +503,7 @@ public class Upgrade_Child_Sub_Panel : MonoBehaviour {
     /// </summary>
     public void IAP_PANEL()
     {
-        canvasAnimationHandler.PlayUIAnimaion(7);
+        canvasAnimationHandler.PlayUIAnimaion(CONSTANTS.IAP_SUB_PANEL);
     }
     // Update is called once per frame
     void Update () {
