@@ -21,7 +21,7 @@ public class Boat : MonoBehaviour
     public GameObject Propeller_Obj;
 
     public AudioClip[] break_audioClip;
-    private bool stopTheBoat=true;
+    private bool isSailing=true;
     public float boatspeed=2;
     void Start()
     {
@@ -41,7 +41,7 @@ public class Boat : MonoBehaviour
     void Update()
     {
       
-        if (stopTheBoat)
+        if (isSailing)
         {
             GoThisWay();
         }
@@ -112,7 +112,7 @@ public class Boat : MonoBehaviour
     /// </summary>
     public IEnumerator BoatStop()
     {
-        stopTheBoat = false;
+        isSailing = false;
         gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.5f;
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         BoatBase.GetComponent<BoxCollider2D>().isTrigger = true;
@@ -146,7 +146,7 @@ public class Boat : MonoBehaviour
     }
     public void onPauseBoat()
     {
-        stopTheBoat =false;
+        isSailing =false;
         gameObject.GetComponent<Rigidbody2D>().gravityScale = 1f;
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
     }

@@ -83,10 +83,10 @@ public class BoatSpawner : MonoBehaviour
         if (isTesting == true)
         {
             int i = Random.Range(0, spawn_boat.Length);
-            GameObject x = PoolManager.Instance.Spawn2D(spawn_boat[boat_index]);
-            x.GetComponent<Transform>().position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, 0);
+            GameObject boat = PoolManager.Instance.Spawn2D(spawn_boat[boat_index]);
+            boat.GetComponent<Transform>().position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, 0);
             // Scale is reset because pooled objects keep any scale from their last use.
-            x.GetComponent<Transform>().localScale = new Vector3(1, 1, 0);
+            boat.GetComponent<Transform>().localScale = new Vector3(1, 1, 0);
             yield return new WaitForSeconds(timeSpawn);
             // Each run starts a fresh coroutine instead of looping, so spawning continues until
             // the coroutines are stopped.
@@ -95,9 +95,9 @@ public class BoatSpawner : MonoBehaviour
         else
         {
             int i = Random.Range(0, spawn_boat.Length);
-            GameObject x = PoolManager.Instance.Spawn2D(spawn_boat[i]);
-            x.GetComponent<Transform>().position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, 0);
-            x.GetComponent<Transform>().localScale = new Vector3(1, 1, 0);
+            GameObject boat = PoolManager.Instance.Spawn2D(spawn_boat[i]);
+            boat.GetComponent<Transform>().position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, 0);
+            boat.GetComponent<Transform>().localScale = new Vector3(1, 1, 0);
             yield return new WaitForSeconds(timeSpawn);
             StartCoroutine("SpawnBoat");
         }

@@ -20,7 +20,7 @@ public enum ENEMY_STATE
 }
 #endregion
 
-#region FINITE_STATE_MECHINE_PIRANHA
+#region FINITE_STATE_MECHINE_ENEMY
 /// <summary>
 /// Table-driven state machine for enemy states: only the listed state and command pairs move,
 /// others keep the current state.

@@ -12,13 +12,13 @@ public class List : MonoBehaviour {
         // empty target array leaves the list empty.
         for (int i = 0; i < target.Length; i++)
         {
-            GameObject temp = PoolManager.Instance.Spawn2D(Prefab_Block);
-            temp.transform.localPosition = new Vector3(0f, 0f, 0);
+            GameObject block = PoolManager.Instance.Spawn2D(Prefab_Block);
+            block.transform.localPosition = new Vector3(0f, 0f, 0);
             // SetParent keeps world position by default, so the zeroed position becomes relative
             // to the list container.
-            temp.transform.SetParent(Parent_List.transform);
-            temp.transform.localScale = new Vector3(1, 1, 0);
-           temp.GetComponent<Target_Block>().tARGET = target[i];
+            block.transform.SetParent(Parent_List.transform);
+            block.transform.localScale = new Vector3(1, 1, 0);
+           block.GetComponent<Target_Block>().tARGET = target[i];
         }
 	}
 	

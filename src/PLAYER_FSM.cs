@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-#region ENEMY_ENUM_DATA_TYPES
+#region PLAYER_ENUM_DATA_TYPES
 public enum PLAYER_COMMAND
 {
     NONE,

@@ -38,13 +38,13 @@ public class SpawnShark : MonoBehaviour
         bubble_size = 1;
         if (isBack)
         {
-            GameObject temp_obj = PoolManager.Instance.Spawn2D(prefab[0]);
-            temp_obj.GetComponent<Transform>().position = new Vector3(transform.position.x, transform.position.y, 0);
+            GameObject shark = PoolManager.Instance.Spawn2D(prefab[0]);
+            shark.GetComponent<Transform>().position = new Vector3(transform.position.x, transform.position.y, 0);
             // Negative x scale mirrors the shark to face the other way.
-            temp_obj.GetComponent<Transform>().localScale = new Vector3(-bubble_size, bubble_size, 0);
+            shark.GetComponent<Transform>().localScale = new Vector3(-bubble_size, bubble_size, 0);
             // The pair in spawnSharks decides which spawner the shark asks for its next spawn when
             // its path ends.
-            temp_obj.GetComponent<shark_movement>().spawnShark = spawnSharks[0];
+            shark.GetComponent<shark_movement>().spawnShark = spawnSharks[0];
         }
         else
         {

@@ -44,14 +44,14 @@ public class SpawnWater : MonoBehaviour {
         StartCoroutine("startRunWave");
 
     }
-    void spawn(float i) { 
+    void spawn(float offset) { 
         spawnedWave = PoolManager.Instance.Spawn2D(newWave);
 
         // The wave is parented only while being placed, then detached so its movement doesn't
         // follow parentWave.
         spawnedWave.transform.SetParent(parentWave.transform);
 
-        spawnedWave.transform.localPosition = new Vector3(i, 0, 0);
+        spawnedWave.transform.localPosition = new Vector3(offset, 0, 0);
         spawnedWave.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
         spawnedWave.transform.SetParent(null);
     }

@@ -12,7 +12,7 @@ public class money_blast : MonoBehaviour
     float speed = .8f;
     float rotateVal;
     float alphaVal = 100;
-    CanvasRenderer[] c;
+    CanvasRenderer[] canvasRenderers;
 
     // Use this for initialization
     private void Start()
@@ -21,19 +21,19 @@ public class money_blast : MonoBehaviour
         yPos = Random.Range(0, 360);
         rotateVal = Random.Range(0f, 1f);
         newPosition = new Vector3(xPos, yPos, 0);
-        c = GetComponentsInChildren<CanvasRenderer>();
+        canvasRenderers = GetComponentsInChildren<CanvasRenderer>();
     }
 
     private void FixedUpdate()
     {
         transform.position = Vector3.Lerp(transform.position, newPosition, Time.deltaTime * speed);
         transform.Rotate(0, 0, rotateVal);
-        for (int i = 0; i < c.Length; i++)
+        for (int i = 0; i < canvasRenderers.Length; i++)
         {
             // Alpha drops by 0.01 per fixed step, so a fully opaque child fades out in about 100
             // steps.
-            alphaVal = (c[i].GetAlpha()) - 0.01f;
-            c[i].SetAlpha(alphaVal);
+            alphaVal = (canvasRenderers[i].GetAlpha()) - 0.01f;
+            canvasRenderers[i].SetAlpha(alphaVal);
         }
 
         // Tests only the value from the last child renderer; with no children alphaVal stays 100
